@@ -13,6 +13,15 @@ namespace DALBEREN.Data.Interface
 		WorkgroupAccessPolicyEvents = 6,
 		VenueEvents = 7,
 		VenueAccessPolicyEvents = 8,
-		HearBeatEvents = 9
+		HearBeatEvents = 9,
+		// Names the HR API client and its messages use for the same streams.
+		Employee = EmployeeEvents,
+		EmployeeAllFields = EmployeeEvents,
+		HrTransactionMessage = EmployeeEvents,
+		EmployeeCredential = EmployeeCredentialEvents,
+		EmployeeCardNumbers = EmployeeCredentialEvents,
+		HrCredentialMessage = EmployeeCredentialEvents,
+		EmployeeAccessRules = EmployeeAccessPolicyEvents,
+		EmployeeWorkgroups = EmployeeWorkgroupsEvents
 	}
 }

@@ -1,7 +1,7 @@
 namespace Siemens.EvraVik.Infrastructure.Factory
 {
 	using System.Linq;
-	using Microsoft.Practices.Unity;
+	using Unity;
 	using Microsoft.Practices.Unity.Configuration;
 	using Siemens.EvraVik.Infrastructure.ExceptionHandling;
 	using Siemens.EvraVik.Infrastructure.Log;
