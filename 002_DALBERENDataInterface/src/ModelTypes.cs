@@ -2,7 +2,7 @@ using System;
 
 namespace DALBEREN.Data.Interface
 {
-	// The tree, transaction and grid types that the interfaces of this library pass around.
+	// The tree, transaction, grid and reporting types that the interfaces of this library pass around.
 	[Serializable]
 	public class Node
 	{
@@ -25,6 +25,36 @@ namespace DALBEREN.Data.Interface
 
 	[Serializable]
 	public class DataGridConfig
+	{
+	}
+
+	[Serializable]
+	public class Field
+	{
+	}
+
+	[Serializable]
+	public class SortKey
+	{
+	}
+
+	[Serializable]
+	public class DALBERENNodeInfo
+	{
+	}
+
+	[Serializable]
+	public class ReportNodeInfo
+	{
+	}
+
+	[Serializable]
+	public class ResultOperator
+	{
+	}
+
+	[Serializable]
+	public class ReportDataEventArgs : EventArgs
 	{
 	}
 

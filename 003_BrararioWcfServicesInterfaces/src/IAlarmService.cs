@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
-using Si.Common;
+using Brarario.Common;
 using Si.Entities;
 using Si.Entities.Custom;
 using Brarario.WcfServices.Interfaces.Attributes;

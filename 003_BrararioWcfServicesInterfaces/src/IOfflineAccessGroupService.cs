@@ -11,6 +11,7 @@ using Si.Common.Interfaces;
 using WsSiPass;
 using Brarario.WcfServices.Interfaces.Attributes;
 using Si.Common;
+using AccessPoint = Si.Entities.AccessPoint;
 
 namespace Brarario.WcfServices.Interfaces
 {

@@ -1,6 +1,6 @@
 using System.IO;
 using System.ServiceModel;
-using Si.Common;
+using Brarario.Common;
 
 namespace Brarario.WcfServices.Interfaces
 {

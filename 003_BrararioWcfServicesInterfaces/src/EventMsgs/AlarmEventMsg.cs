@@ -1,5 +1,5 @@
 using System.Runtime.Serialization;
-using Si.Common;
+using Brarario.Common;
 
 namespace Brarario.WcfServices.Interfaces.EventMsgs
 {

@@ -287,7 +287,7 @@ namespace GartaTec
             try
             {
                 _logger.Info("On timed event received", "OnTimedEvent", 262);
-                ISiPassCommunicationService sibus = InstanceFactory.ContainerResolve<ISiPassCommunicationService>(String.Empty);
+                IEvraVikCommunicationService sibus = InstanceFactory.ContainerResolve<IEvraVikCommunicationService>(String.Empty);
                 List<SUser> users = DataLayer.GetPendingUsers();
 
                 _logger.Debug("Total number of pending users: " + users.Count.ToString(), "OnTimedEvent", 265);

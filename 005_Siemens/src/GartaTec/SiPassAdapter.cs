@@ -33,7 +33,7 @@ namespace GartaTec
     public partial class SiPassAdapter : ServiceBase    
     {
         private static readonly ILog log = log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private ISiPassCommunicationService _objsiPassCommunicationService;
+        private IEvraVikCommunicationService _objsiPassCommunicationService;
         public bool isPolling = false;
 
         private readonly ISubscriberModel _objSubscriberModel;
@@ -459,7 +459,7 @@ namespace GartaTec
             _objLoginModel = new LoginModel(domainService);
             _objUtil = domainService.UtilityObject;
             _objSubscriberModel.Intialize();
-            _objsiPassCommunicationService = InstanceFactory.ContainerResolve<ISiPassCommunicationService>("");
+            _objsiPassCommunicationService = InstanceFactory.ContainerResolve<IEvraVikCommunicationService>("");
             _objApiReqService = domainService.ApiReqestService;
         }
 
@@ -492,7 +492,6 @@ namespace GartaTec
         {
             // The service stops itself through Environment.Exit on any failure here, so no
             // exception ever reaches the service control manager.
-            ServiceController sc = new ServiceController("SiPassHIDMAAdapterService");
             try
             {
                 ValidateConfigFields();
@@ -510,7 +509,7 @@ namespace GartaTec
 
                 // The web API can only be reached after a successful login and subscription,
                 // because a failure earlier never gets this far.
-                HttpSelfHostConfiguration config = new HttpSelfHostConfiguration(@"http:\\localhost:9001");
+                HttpSelfHostConfiguration config = new HttpSelfHostConfiguration(@"http://localhost:9001");
 
                 config.Routes.MapHttpRoute(
                     name: "API",

@@ -63,7 +63,8 @@ namespace Siemens.EvraVik.HR.API.Communication
         /// <returns>the result Type is determined by the passed abstract type.</returns>
         public static T ContainerResolve<T>(string resolveName)
         {
-            return _container.Resolve<T>(resolveName);
+            // Unity 5 keeps "" apart from the default (null) name; "" means the default, as in Unity 4.
+            return _container.Resolve<T>(string.IsNullOrEmpty(resolveName) ? null : resolveName);
         }
 
         public static bool IsRegistered(Type typeToCheck, string resolveName)
@@ -106,7 +107,7 @@ namespace Siemens.EvraVik.HR.API.Communication
             InstanceFactory.Load(false);
             object[] constructorObjects = new object[] { clientApiReqestService };
             InstanceFactory.Register(typeof(IMessageSubscriptionService), typeof(MessageSubscriptionService), constructorObjects);
-            InstanceFactory.Register(typeof(ISiPassCommunicationService), typeof(SiPassCommunicationService), constructorObjects);
+            InstanceFactory.Register(typeof(IEvraVikCommunicationService), typeof(SiPassCommunicationService), constructorObjects);
         }
 
         public static void DeInitializeCommunication()

@@ -92,7 +92,7 @@ namespace Siemens.EvraVik.HR.API.Client.Model
 
             Dictionary<string, string> dicUriHeaders = new Dictionary<string, string>
             {
-                { "clientUniqueId", GartaTec.EvraVikAdapter.ClientID },
+                { "clientUniqueId", GartaTec.SiPassAdapter.ClientID },
                 { "language", "English" }
             };
 

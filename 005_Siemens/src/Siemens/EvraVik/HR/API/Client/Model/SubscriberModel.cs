@@ -347,7 +347,7 @@ namespace Siemens.EvraVik.HR.API.Client.Model
             // Each message builds a new adapter, so no adapter state carries over between
             // messages.
             _loggerNormal.Debug(GartaTec.Properties.Resources.SubscriberModel_ReceivedMessage_Message_Recived__SubscriptionType_ + info);
-            var adapter = new GartaTec.EvraVikAdapter();
+            var adapter = new GartaTec.SiPassAdapter();
             adapter.ProcessMessage(new HrEventArgs(info));
         }
 

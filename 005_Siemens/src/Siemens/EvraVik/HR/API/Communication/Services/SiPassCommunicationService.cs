@@ -11,7 +11,7 @@ namespace Siemens.EvraVik.HR.API.Communication.Services
     /// <summary>
     /// Class is used to handle the Sipass communication services
     /// </summary>
-    public class SiPassCommunicationService : BaseService, ISiPassCommunicationService
+    public class SiPassCommunicationService : BaseService, IEvraVikCommunicationService
     {
         /// <summary>
         /// Constructor to intialize the HTTP Client service API reqauest service
@@ -24,18 +24,18 @@ namespace Siemens.EvraVik.HR.API.Communication.Services
         /// <summary>
         /// Get the cardholder by cardholder Id.
         /// </summary>
-        public SiPass.API.Model.Identity.Cardholder GetCardholderById(int cardholderId)
+        public Siemens.EvraVik.API.Model.Identity.Cardholder GetCardholderById(int cardholderId)
         {
             if (ClientService != null)
             {
                 try
                 {
-                    SiPass.API.Model.Identity.Cardholder cardholder;
+                    Siemens.EvraVik.API.Model.Identity.Cardholder cardholder;
 
                     string requestUrl = GetresourceUri("api/V1/hr/Cardholders");
                     requestUrl = this.SetQueryParameter(requestUrl, "id", cardholderId.ToString(CultureInfo.InvariantCulture));
 
-                    cardholder = ClientService.GetWebRequest<SiPass.API.Model.Identity.Cardholder>(requestUrl);
+                    cardholder = ClientService.GetWebRequest<Siemens.EvraVik.API.Model.Identity.Cardholder>(requestUrl);
                     return cardholder;
                 }
                 catch (HttpRequestException hre)
@@ -53,7 +53,7 @@ namespace Siemens.EvraVik.HR.API.Communication.Services
         /// <summary>
         /// Saves the cardholder object passed
         /// </summary>
-        public HttpResponseMessage SaveEmployee(SiPass.API.Model.Identity.Cardholder empValue)
+        public HttpResponseMessage SaveEmployee(Siemens.EvraVik.API.Model.Identity.Cardholder empValue)
         {
             if (ClientService != null && empValue != null)
             {
@@ -75,7 +75,7 @@ namespace Siemens.EvraVik.HR.API.Communication.Services
                     string requestUrlWithId = this.SetQueryParameter(requestUrl, "id", empValue.Token);
                     // The PUT response is read back as HttpResponseMessage through ReadAsAsync,
                     // not returned directly.
-                    return ClientService.PutWebRequest<SiPass.API.Model.Identity.Cardholder, HttpResponseMessage>(requestUrlWithId, empValue);
+                    return ClientService.PutWebRequest<Siemens.EvraVik.API.Model.Identity.Cardholder, HttpResponseMessage>(requestUrlWithId, empValue);
                 }
                 catch (HttpRequestException hre)
                 {
@@ -93,14 +93,14 @@ namespace Siemens.EvraVik.HR.API.Communication.Services
         /// <summary>
         /// Gets all credential profiles
         /// </summary>
-        public IEnumerable<SiPass.API.Model.Identity.CredentialProfile> GetAllCredentialProfile()
+        public IEnumerable<Siemens.EvraVik.API.Model.Identity.CredentialProfile> GetAllCredentialProfile()
         {
             if (ClientService != null)
             {
                 try
                 {
                     return
-                        ClientService.GetWebRequest<IEnumerable<SiPass.API.Model.Identity.CredentialProfile>>(
+                        ClientService.GetWebRequest<IEnumerable<Siemens.EvraVik.API.Model.Identity.CredentialProfile>>(
                             GetresourceUri("api/V1/hr/CredentialProfiles"));
                 }
                 catch (HttpRequestException hre)
@@ -118,7 +118,7 @@ namespace Siemens.EvraVik.HR.API.Communication.Services
         /// <summary>
         /// Renew the connection with the server
         /// </summary>
-        public SiPass.HR.API.Model.Security.Interfaces.IAuthentication Renew()
+        public Siemens.EvraVik.HR.API.Model.Security.Interfaces.IAuthentication Renew()
         {
             if (ClientService != null)
             {
@@ -126,7 +126,7 @@ namespace Siemens.EvraVik.HR.API.Communication.Services
                 {
                     // Renew reuses the authentication resource with GET, and AddHeaderValue leaves
                     // out the Authorization header on that path.
-                    return ClientService.GetWebRequest<SiPass.HR.API.Model.Security.Authentication>(
+                    return ClientService.GetWebRequest<Siemens.EvraVik.HR.API.Model.Security.Authentication>(
                                 GetresourceUri("api/V1/hr/authentication"));
                 }
                 catch (HttpRequestException hre)

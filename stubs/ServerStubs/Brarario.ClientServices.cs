@@ -1,0 +1,7 @@
+// Stands in for the server product's library Brarario.ClientServices, which no package registry serves:
+// only the types (and members) that part 003 names.
+
+namespace Brarario.ClientServices.Interfaces
+{
+    internal class NamespaceMarker { }
+}

@@ -1,0 +1,7 @@
+// Stands in for the server product's library ConceptualEntityGeneration, which no package registry serves:
+// only the types (and members) that part 003 names.
+
+namespace ConceptualEntityGeneration.Dynamic
+{
+    public class DynamicEntity { }
+}

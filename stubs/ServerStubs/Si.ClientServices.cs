@@ -1,0 +1,7 @@
+// Stands in for the server product's library Si.ClientServices, which no package registry serves:
+// only the types (and members) that part 003 names.
+
+namespace Si.ClientServices.Interfaces
+{
+    public interface IEmployeeFields { }
+}

@@ -1,0 +1,7 @@
+// Stands in for the server product's library SiPass.Exception, which no package registry serves:
+// only the types (and members) that part 003 names.
+
+namespace SiPass.Exception
+{
+    internal class NamespaceMarker { }
+}

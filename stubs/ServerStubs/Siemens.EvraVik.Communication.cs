@@ -1,0 +1,12 @@
+// Stands in for the server product's library Siemens.EvraVik.Communication, which no package registry serves:
+// only the types (and members) that part 003 names.
+
+namespace Siemens.EvraVik.Communication.Interfaces
+{
+    internal class NamespaceMarker { }
+}
+
+namespace Siemens.EvraVik.Communication.ServiceCalls
+{
+    internal class NamespaceMarker { }
+}

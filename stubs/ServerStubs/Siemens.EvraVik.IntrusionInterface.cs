@@ -1,0 +1,8 @@
+// Stands in for the server product's library Siemens.EvraVik.IntrusionInterface, which no package registry serves:
+// only the types (and members) that part 003 names.
+
+namespace Siemens.EvraVik.IntrusionInterface
+{
+    public class IntrusionArea { }
+    public enum IntrusionAreaStatus { }
+}

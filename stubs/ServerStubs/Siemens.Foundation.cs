@@ -1,0 +1,7 @@
+// Stands in for the server product's library Siemens.Foundation, which no package registry serves:
+// only the types (and members) that part 003 names.
+
+namespace Siemens.Foundation
+{
+    public class FileContentConsumer { }
+}
