@@ -24,6 +24,7 @@ namespace HrApiStandIn
         public string FullToken;
         public string UserName;
         public List<SubscriptionTypes> Subscriptions = new List<SubscriptionTypes>();
+        public int Renewals;
     }
 
     public partial class HrApiServer
@@ -121,6 +122,7 @@ namespace HrApiStandIn
                 switch (method + " " + resource)
                 {
                     case "GET authentication":
+                        Interlocked.Increment(ref session.Renewals);
                         Reply(response, 200, new { Token = session.FullToken });
                         return;
                     case "DELETE authentication":
@@ -154,7 +156,7 @@ namespace HrApiStandIn
                         {
                             created.Token = (++lastToken).ToString();
                             cardholders[lastToken] = created;
-                            Changed(lastToken, HrEventType.Insert, null, created);
+                            Changed(session, lastToken, HrEventType.Insert, null, created);
                         }
                         Reply(response, 200, created);
                         return;
@@ -180,12 +182,12 @@ namespace HrApiStandIn
                             var saved = Normalize(JsonConvert.DeserializeObject<Cardholder>(body));
                             saved.Token = id;
                             cardholders[token] = saved;
-                            Changed(token, HrEventType.Update, old, saved);
+                            Changed(session, token, HrEventType.Update, old, saved);
                             Reply(response, 200, null);
                             return;
                         case "DELETE":
                             cardholders.Remove(token);
-                            Changed(token, HrEventType.Delete, old, null);
+                            Changed(session, token, HrEventType.Delete, old, null);
                             Reply(response, 200, null);
                             return;
                     }
@@ -223,15 +225,18 @@ namespace HrApiStandIn
             return fields;
         }
 
-        /// <summary>Publishes the events for one change (old or current is null on insert or delete).</summary>
-        private void Changed(int id, HrEventType type, Cardholder old, Cardholder current)
+        /// <summary>
+        /// Publishes the events for one change (old or current is null on insert or delete) to the
+        /// other sessions: a session is not told of the changes it made itself.
+        /// </summary>
+        private void Changed(Session origin, int id, HrEventType type, Cardholder old, Cardholder current)
         {
             var before = Fields(old);
             var after = Fields(current);
             string Value(Dictionary<string, string> d, string k) => d.TryGetValue(k, out string v) ? v : null;
             var names = before.Keys.Union(after.Keys).Where(k => (Value(before, k) ?? "") != (Value(after, k) ?? "")).ToArray();
             if (type != HrEventType.Update || names.Length > 0)
-                Publish(SubscriptionTypes.EmployeeAllFields, new HrApiEmployeeFieldsEventMessage(new HrAdvObjectEventInfo
+                Publish(origin, SubscriptionTypes.EmployeeAllFields, new HrApiEmployeeFieldsEventMessage(new HrAdvObjectEventInfo
                 {
                     Id = id,
                     type = type,
@@ -242,10 +247,10 @@ namespace HrApiStandIn
             if (current == null) return;
             var oldCredentials = old?.Credentials ?? new CardholderCredential[0];
             foreach (var c in current.Credentials.Where(c => !oldCredentials.Any(o => o.CardNumber == c.CardNumber)))
-                Publish(SubscriptionTypes.EmployeeCardNumbers, new HrApiEmployeeCredentialEventMessage(new HrAdvEmployeeCredentialEventInfo
+                Publish(origin, SubscriptionTypes.EmployeeCardNumbers, new HrApiEmployeeCredentialEventMessage(new HrAdvEmployeeCredentialEventInfo
                     { employeeId = id, type = HrEventType.Insert, current = ToEvent(c) }));
             foreach (var c in oldCredentials.Where(c => !current.Credentials.Any(n => n.CardNumber == c.CardNumber)))
-                Publish(SubscriptionTypes.EmployeeCardNumbers, new HrApiEmployeeCredentialEventMessage(new HrAdvEmployeeCredentialEventInfo
+                Publish(origin, SubscriptionTypes.EmployeeCardNumbers, new HrApiEmployeeCredentialEventMessage(new HrAdvEmployeeCredentialEventInfo
                     { employeeId = id, type = HrEventType.Delete, old = ToEvent(c) }));
         }
 
@@ -272,7 +277,7 @@ namespace HrApiStandIn
         {
             var bytes = value == null ? new byte[0] : Encoding.UTF8.GetBytes(value as string ?? JsonConvert.SerializeObject(value));
             response.StatusCode = status;
-            if (value != null) response.ContentType = "application/json; charset=utf-8";
+            response.ContentType = "application/json; charset=utf-8";
             response.ContentLength64 = bytes.Length;
             response.OutputStream.Write(bytes, 0, bytes.Length);
             response.Close();

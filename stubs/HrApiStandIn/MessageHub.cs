@@ -32,12 +32,12 @@ namespace HrApiStandIn
         /// <summary>Hub connections with an open transport.</summary>
         public List<HubClient> HubClients { get { lock (sync) return hubClients.Values.Where(c => c.Transport != null).ToList(); } }
 
-        private void Publish(SubscriptionTypes type, HrApiTransactionMessage message)
+        private void Publish(Session origin, SubscriptionTypes type, HrApiTransactionMessage message)
         {
             string invocation = JsonConvert.SerializeObject(new { H = HubName, M = "acceptMessage", A = new[] { JsonConvert.SerializeObject(message) } });
             lock (sync)
             {
-                foreach (var client in hubClients.Values.Where(c => c.Transport != null && c.Session.Subscriptions.Contains(type)))
+                foreach (var client in hubClients.Values.Where(c => c.Transport != null && c.Session != origin && c.Session.Subscriptions.Contains(type)))
                     client.Pending.Add(invocation);
                 Monitor.PulseAll(sync);
             }

@@ -33,6 +33,7 @@ namespace MobileAccessStandIn
         int nextId = 1000, nextCardNumber = 100000;
 
         public int Port { get; }
+        public int TokensIssued => tokens.Count;
         public List<MaUser> Users { get; } = new List<MaUser>();
         public List<MaInvitation> Invitations { get; } = new List<MaInvitation>();
         public List<MaCredential> Credentials { get; } = new List<MaCredential>();

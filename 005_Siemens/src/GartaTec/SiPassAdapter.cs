@@ -272,7 +272,7 @@ namespace GartaTec
                 case HrEventType.Update:
                     dataenrty = _objsiPassCommunicationService.GetCardholderById((objAdvInfo.Id));
                     //To fetch PartNumber when credential are ready to issue.
-                    partNumber = dataenrty.CustomFields?.Where(s => s.FieldName == "CustomDropdownControl1__CF").Select(p => p.FieldValue).ToList()[0].ToString();
+                    partNumber = dataenrty.CustomFields?.Where(s => s.FieldName == "CustomDropdownControl1__CF").Select(p => p.FieldValue).ToList()[0]?.ToString();
                     var custCheck = dataenrty.CustomFields?.Where(s => s.FieldName == "CustomTextBoxControl1__CF").Select(p => p.FieldValue).ToList()[0]?.ToString();
                     if (!string.IsNullOrEmpty(dataenrty.PersonalDetails.ContactDetails.Email) && dataenrty.CustomFields != null && !string.IsNullOrEmpty(partNumber))
                     {

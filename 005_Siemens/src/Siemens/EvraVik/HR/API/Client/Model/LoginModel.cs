@@ -1,3 +1,5 @@
+extern alias MonoFormatting;
+using MonoFormatting::System.Net.Http; // PostAsJsonAsync, PutAsJsonAsync, ReadAsAsync
 using Siemens.EvraVik.HR.API.Client.Common;
 using Siemens.EvraVik.HR.API.Client.Common.Interfaces;
 using Siemens.EvraVik.HR.API.Client.Model.Interfaces;

@@ -1,3 +1,5 @@
+extern alias MonoFormatting;
+using MonoFormatting::System.Net.Http; // PostAsJsonAsync, PutAsJsonAsync, ReadAsAsync
 using System;
 using System.Globalization;
 using System.Net.Http;
