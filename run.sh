@@ -16,6 +16,7 @@ mono stubs/HrApiStandIn/$b/HrApiStandIn.exe --port 8744 --user hradapter --passw
 trap 'kill $(jobs -p) 2>/dev/null' EXIT
 sleep 3
 cd 005_Siemens/$b
+rm -f GartaTec.lock  # left by a service that did not stop
 mono-service --debug -l:GartaTec.lock GartaTec.exe &
 service=$!
 trap 'kill -TERM $service 2>/dev/null; wait $service; kill $(jobs -p) 2>/dev/null' INT TERM
