@@ -42,6 +42,27 @@ namespace Tests
 
         public ServiceFixture()
         {
+            OnOwnThread(Start);
+        }
+
+        /// <summary>
+        /// Runs the work on a new thread: Mono's WCF can leave a completed TransactionScope on a test thread,
+        /// and then every database connection opened on that thread throws.
+        /// </summary>
+        private static T OnOwnThread<T>(Func<T> work)
+        {
+            T result = default(T);
+            Exception error = null;
+            var thread = new Thread(() => { try { result = work(); } catch (Exception e) { error = e; } });
+            thread.Start();
+            thread.Join();
+            if (error != null)
+                throw new AggregateException(error);
+            return result;
+        }
+
+        private bool Start()
+        {
             Sql.Start();
             Cloud.Start();
             Hr.CredentialProfiles.Add(new CredentialProfile { Name = "P100", Token = "7", CardTechnologyCode = 14, PINModeValue = new PinModeValue { Type = 1 } });
@@ -50,6 +71,7 @@ namespace Tests
             StartService();
             var login = Send(HttpMethod.Post, "authentication", new { UserName = "hradapter", Password = "hradapter-password" });
             http.DefaultRequestHeaders.Add("Authorization", JsonConvert.DeserializeAnonymousType(login, new { Token = "" }).Token.Split(':')[0]);
+            return true;
         }
 
         /// <summary>Starts the service; a start is repeated only when the log shows Mono's self-host fault.</summary>
@@ -107,7 +129,7 @@ namespace Tests
         }
 
         /// <summary>Rows of a query on the service's database, each as its column values.</summary>
-        public List<object[]> Rows(string sql, int id)
+        public List<object[]> Rows(string sql, int id) => OnOwnThread(() =>
         {
             using (var connection = new SqlConnection("Data Source=localhost,14330;Initial Catalog=HID_SiPassDb2;User ID=sipass;Password=sipass-password"))
             using (var command = new SqlCommand(sql, connection))
@@ -124,7 +146,7 @@ namespace Tests
                     }
                 return rows;
             }
-        }
+        });
 
         public static void Eventually(Func<bool> condition, int seconds, string what)
         {
@@ -142,7 +164,7 @@ namespace Tests
             Service.Stop();
             Hr.Stop();
             Cloud.Stop();
-            Sql.Stop();
+            OnOwnThread(() => { Sql.Stop(); return true; });
         }
     }
 

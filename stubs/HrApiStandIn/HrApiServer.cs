@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using Brarario.WcfServices.Interfaces;
@@ -43,7 +42,6 @@ namespace HrApiStandIn
             this.password = password;
         }
 
-        /// <summary>Loopback port; 0 before Start picks a free one.</summary>
         public int Port { get; private set; }
         public List<CredentialProfile> CredentialProfiles { get; } = new List<CredentialProfile>();
         /// <summary>The custom fields every cardholder carries (null until set).</summary>
@@ -53,13 +51,6 @@ namespace HrApiStandIn
 
         public void Start()
         {
-            if (Port == 0)
-            {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-            }
             listener.Prefixes.Add("http://localhost:" + Port + "/");
             listener.Start();
             new Thread(() =>

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 
@@ -38,16 +37,8 @@ namespace MobileAccessStandIn
         public List<MaInvitation> Invitations { get; } = new List<MaInvitation>();
         public List<MaCredential> Credentials { get; } = new List<MaCredential>();
 
-        /// <summary>Port 0 picks a free loopback port.</summary>
         public MobileAccessService(int port, string clientId, string clientSecret, string apiVersion = "2.0")
         {
-            if (port == 0)
-            {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-            }
             Port = port;
             this.clientId = clientId;
             this.clientSecret = clientSecret;
