@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Runtime.Serialization;
 using Brarario.Common;
 using Brarario.WcfServices.Interfaces;
 using Brarario.WcfServices.Interfaces.EventMsgs;
@@ -37,6 +39,19 @@ namespace Tests
             Assert.Equal(new[] { typeof(AlarmEventMsg), typeof(SitePlanEventMsg) }, Array.ConvertAll(Parse(1, 2, 1, 0, 42), m => m.GetType()));
             Assert.IsType<AlarmRemoveAlarmWarningEventMsg>(Parse(1, 3, 1, 0, 42, 1, 0, 2, 3, "20240115", "12:34:56", 5)[0]);
             Assert.Null(Parse(1, 1, 1, 0, 42, 1, 0, 2, 3, "20240115", "12:34:56", 5));
+        }
+
+        [Fact]
+        public void AreaStateReadsCounterAndModeAndAPrinterCommandCrossesTheDataContract()
+        {
+            var area = (ApbAreaStateChangedEventMsg)Parse("21", 2, 7, 3, 1)[0];
+            Assert.Equal((7, 3, 1), (area.Id, area.Counter, area.Mode));
+
+            var serializer = new DataContractSerializer(typeof(EventMsg));
+            var stream = new MemoryStream();
+            serializer.WriteObject(stream, Parse("D", 2, 42)[0]);
+            stream.Position = 0;
+            Assert.Equal(PrinterCommand.SET_PRN_ON, ((PrinterEventMsg)serializer.ReadObject(stream)).Command);
         }
     }
 }

@@ -66,13 +66,15 @@ namespace Tests
         }
 
         [Fact]
-        public void SameServerAddressIsKeptAndOnlyNameColonFourDigitPortIsValid()
+        public void SameServerAddressIsKeptAndOnlyNameColonPortIsValid()
         {
             var utility = new DomainService().UtilityObject;
-            // The stored URL compared ignoring case: the same address is not written again.
-            utility.UpdateServerName("HTTP://LOCALHOST:8744");
+            // The stored address without its scheme, compared ignoring case: the same address is not written again.
+            utility.UpdateServerName("LOCALHOST:8744");
             Assert.Equal("http://localhost:8744", Saved("HrApiHostUrl"));
-            foreach (var value in new[] { null, "localhost", "localhost:80", "localhost:44300", "localhost:87a4", ":8744", "a:b:8744" })
+            foreach (var value in new[] { "localhost:80", "localhost:44300" })
+                Assert.True(utility.IsValidSernameAndPort(value));
+            foreach (var value in new[] { null, "localhost", "localhost:-123", "localhost:65536", "localhost:87a4", ":8744", "a:b:8744" })
                 Assert.False(utility.IsValidSernameAndPort(value));
         }
     }

@@ -26,8 +26,8 @@ namespace Tests
         public string Password { get; set; }
         public int Pin { get; set; }
         public string DateOfBirth { get; set; }
-        public long CardNumber { get; set; }
         public string City { get; set; }
+        public long CardNumber { get; set; }
     }
 
     // Job 14's controller: each action fails its own way.
@@ -104,7 +104,8 @@ namespace Tests
             var log = string.Join("\n", TestLog.Lines());
             Assert.Contains("| OnActionExecuting | Infra,Echo,/api/infra/Echo,Tests.Account-{\n  \"name\": \"ann\",\n  ,", log);
             Assert.Contains("| OnActionExecuted | Infra,Echo,/api/infra/Echo,Tests.Account-{\n  \"name\": \"ann\",", log);
-            Assert.Contains("\"city\": \"Zug\"\n},OK,OK", log);
+            // The card number, last in the object, is cut out with its value.
+            Assert.Contains("\"city\": \"Zug\",\n  \n},OK,OK", log);
             foreach (var secret in new[] { "tok-secret", "pw-secret", "4321", "1990-01-02", "987654" })
                 Assert.DoesNotContain(secret, log);
         }

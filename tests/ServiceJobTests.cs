@@ -66,6 +66,13 @@ namespace Tests
             Assert.Single(f.Rows("SELECT Id FROM dbo.Employee WHERE EmpId = @id", id), r => (int)r[0] == user.Id);
             Assert.Single(f.Rows("SELECT CardNumber FROM dbo.MobileId WHERE Id = @id", credential.Id), r => (int)r[0] == credential.CardNumber);
             Assert.Single(f.Rows("SELECT CredId, Status FROM dbo.Invitation WHERE Id = @id", invitation.Id), r => (int)r[0] == credential.Id && (string)r[1] == "PENDING");
+
+            // A stale row under the id the cloud gives the next credential (user id + 1) is replaced, card number included.
+            f.Rows("INSERT INTO dbo.MobileId (Id, UserId, Status) VALUES (@id, 1, 'REVOKED')", f.Cloud.NextId + 1);
+            int stale = f.CreateCardholder("stale@example.com", "P100");
+            Eventually(() => f.Status(stale) == "ISSUING - P100", 90, "status ISSUING over a stale row");
+            var replaced = f.Cloud.Credentials.Single(c => c.CardNumber.ToString() == f.Cardholder(stale).Credentials.Single().CardNumber);
+            Assert.Single(f.Rows("SELECT CardNumber, Status FROM dbo.MobileId WHERE Id = @id", replaced.Id), r => (int)r[0] == replaced.CardNumber && (string)r[1] == "ISSUE_INITIATED");
         }
 
         [Fact]

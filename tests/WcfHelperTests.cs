@@ -42,6 +42,15 @@ namespace Tests
             protected override void OnChannelFaulted() => Gone.Set();
         }
 
+        // Counts the instances the formatter makes.
+        [Serializable]
+        public class Made
+        {
+            public static int Count;
+            [System.Runtime.Serialization.OnDeserialized]
+            private void Counted(System.Runtime.Serialization.StreamingContext pContext) => Count++;
+        }
+
         [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
         public class ConnectionTestService : BaseService, IConnectionTestCallbackService
         {
@@ -63,7 +72,7 @@ namespace Tests
             public void OnMessagesAvailable(int msgId, Brarario.WcfServices.Interfaces.EventMsgs.EventMsg[] msgEvent) { }
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
@@ -133,6 +142,10 @@ namespace Tests
             var bytes = service.Pack(new List<string> { "a", "b" });
             Assert.Equal(new[] { "a", "b" }, service.Unpack<List<string>>(bytes));
             Assert.Null(service.Unpack<string>(bytes));
+            Assert.Equal(1, service.Unpack<Dictionary<string, int>>(service.Pack(new Dictionary<string, int> { { "a", 1 } }))["a"]);
+            // A type that the expected one can't hold is not even made.
+            Assert.Null(service.Unpack<List<string>>(service.Pack(new Made())));
+            Assert.Equal(0, Made.Count);
             Assert.Null(service.Pack(null));
             Assert.Null(service.Unpack<string>(null));
         }

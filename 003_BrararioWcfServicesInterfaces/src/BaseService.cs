@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 #region Usings
 
@@ -63,7 +67,16 @@ namespace Brarario.WcfServices.Interfaces
                 {
                     sMemorystream.Write(pBuffer, 0, pBuffer.Length);
                     sMemorystream.Position = 0;
-                    retVal = _Formatter.Deserialize(sMemorystream) as T;
+                    // A type that a T can't hold is refused before it is made, and gives null as
+                    // any other wrong type does.
+                    ExpectedTypesBinder sBinder = new ExpectedTypesBinder(typeof(T));
+                    try
+                    {
+                        retVal = new BinaryFormatter { Binder = sBinder }.Deserialize(sMemorystream) as T;
+                    }
+                    catch (SerializationException) when (sBinder.Refused)
+                    {
+                    }
                 }
             }
 
@@ -97,6 +110,47 @@ namespace Brarario.WcfServices.Interfaces
         #region SafeInvoke
 
         private static readonly BinaryFormatter _Formatter = new BinaryFormatter();
+
+        /// <summary>
+        /// Lets the formatter make only what a T can hold: T, the types of its fields, their element
+        /// and generic argument types and the types derived from them, object aside. Any other type
+        /// in the data is refused before an instance of it is made.
+        /// </summary>
+        private sealed class ExpectedTypesBinder : SerializationBinder
+        {
+            private readonly HashSet<Type> _Expected = new HashSet<Type>();
+
+            public bool Refused { get; private set; }
+
+            public ExpectedTypesBinder(Type pType)
+            {
+                Expect(pType);
+            }
+
+            private void Expect(Type pType)
+            {
+                if (pType == null || pType == typeof(object) || !_Expected.Add(pType))
+                    return;
+                Expect(pType.GetElementType());
+                foreach (Type sType in pType.GetGenericArguments().Concat(pType.GetInterfaces().SelectMany(i => i.GetGenericArguments())))
+                    Expect(sType);
+                for (Type sType = pType; sType != null && sType.IsSerializable; sType = sType.BaseType)
+                    foreach (FieldInfo sField in sType.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        Expect(sField.FieldType);
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type sType = Type.GetType(typeName + ", " + assemblyName);
+                if (sType != null && !_Expected.Any(e => e.IsAssignableFrom(sType)))
+                {
+                    Refused = true;
+                    throw new SerializationException("Not expected here: " + typeName);
+                }
+                Expect(sType);
+                return sType;
+            }
+        }
 
         private T SafeInvoke<T>(Func<T> func)
         {

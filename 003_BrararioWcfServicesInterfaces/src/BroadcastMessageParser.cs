@@ -931,7 +931,8 @@ namespace Brarario.WcfServices.Interfaces
             };
 		}
         /// <summary>
-        /// Needs at least 5 fields. The id is in the message field.
+        /// Needs at least 5 fields. The id is in the message field, the counter in Extra1 and the
+        /// mode in Extra2.
         /// </summary>
         private static EventMsg Event_OnAPBAreaStateChanged(MsgActionType actionType, string[] inMsgFields)
 		{
@@ -939,14 +940,14 @@ namespace Brarario.WcfServices.Interfaces
 			{
 				CLog.ErrorFormat("ApbAreaStateChangedEventMsg with wrong number of parameters. Expected 5, arrived with {0}. {1}", null,
 					inMsgFields.Count(), inMsgFields.ToString());
-				return new TimerChangedEventMsg();
+				return new ApbAreaStateChangedEventMsg();
 			}
 
             return new ApbAreaStateChangedEventMsg
             {
                 Id = Convert.ToInt32(inMsgFields[(int)MsgFieldPartIndex.e_Message]),
                 Counter = Convert.ToInt32(inMsgFields[(int)MsgFieldPartIndex.e_Extra1]),
-                Mode = Convert.ToInt32(inMsgFields[(int)MsgFieldPartIndex.e_Extra1]),
+                Mode = Convert.ToInt32(inMsgFields[(int)MsgFieldPartIndex.e_Extra2]),
                 ActionType = actionType
             };
 		}
@@ -963,12 +964,12 @@ namespace Brarario.WcfServices.Interfaces
 			int nMonth = Convert.ToInt32(szDate.Substring(4, 2));
 			int nDay = Convert.ToInt32(szDate.Substring(6, 2));
 
-			// A year outside 100 to 2200 or a month outside 1 to 12 is logged and replaced with 1
-			// January 1970, not thrown. For example, "00001301" gives year 0 and month 13 and
-			// falls back.
+			// A year outside 100 to 2200, a month outside 1 to 12 or a day not in that month is
+			// logged and replaced with 1 January 1970, not thrown. For example, "00001301" gives
+			// year 0 and month 13 and falls back.
 			if ((nYear < 100 || nYear > 2200)
 			|| (nMonth < 1 || nMonth > 12)
-			|| (nDay < 0 || nDay > 31))
+			|| (nDay < 1 || nDay > DateTime.DaysInMonth(nYear, nMonth)))
 			{
 				CLog.ErrorFormat("ConvertToDate has bad value. {0}-{1}-{2}", null, nYear, nMonth, nDay);
                 DateConverter = new DateTime(1970, 1, 1);

@@ -116,10 +116,9 @@ namespace Siemens.EvraVik.Infrastructure
                                 ContractResolver = new CamelCasePropertyNamesContractResolver()
                             });
                         }
-                        // With TraceOuputData at 0 the body is logged in full but without any
-                        // masking; masking and the "value-json" prefix happen only for a positive
-                        // limit.
-                        if (trace > 0 && value.Length > 0)
+                        // The body is always masked; TraceOuputData at 0 logs it in full and a
+                        // positive value cuts it to that many characters.
+                        if (value.Length > 0)
                         {
                             //Remove any sensitive fields
                             value = RemoveFields(value, "\"token\": \"", "\"");
@@ -130,7 +129,7 @@ namespace Siemens.EvraVik.Infrastructure
 
                             // Masking runs before truncation here, so the end markers are still
                             // present when fields are removed.
-                            value = (value.Length > trace) ? value.Substring(0, trace) : value;
+                            value = (trace > 0 && value.Length > trace) ? value.Substring(0, trace) : value;
                             value = string.Format(CultureInfo.CurrentCulture, "{0}-{1}", contentValue, value);
                         }
                     }
@@ -143,8 +142,8 @@ namespace Siemens.EvraVik.Infrastructure
 
         /// <summary>
         /// Removes every occurrence of the field, from its name through the end marker. If the
-        /// marker is missing it retries without the comma, e.g. the last property before a closing
-        /// brace, and failing that cuts to the end of the data.
+        /// marker is missing, e.g. the last property before a closing brace, the field ends with
+        /// its line, and failing that it cuts to the end of the data.
         /// </summary>
         private static string RemoveFields(string data, string searchText, string lastCharText)
         {
@@ -154,10 +153,9 @@ namespace Siemens.EvraVik.Infrastructure
             var lastCharIndex = data.IndexOf(lastCharText, nextPosition, StringComparison.Ordinal);
             if (lastCharIndex == -1)
             {
-                lastCharIndex = data.IndexOf(lastCharText.Replace(",", ""), nextPosition,
-                                             StringComparison.Ordinal);
+                lastCharIndex = data.IndexOfAny(new[] { '\r', '\n' }, nextPosition);
                 data = lastCharIndex != -1
-                           ? data.Remove(propertySearchIndex, lastCharIndex - propertySearchIndex + 1)
+                           ? data.Remove(propertySearchIndex, lastCharIndex - propertySearchIndex)
                            : data.Remove(propertySearchIndex);
             }
             else

@@ -33,6 +33,8 @@ namespace MobileAccessStandIn
 
         public int Port { get; }
         public int TokensIssued => tokens.Count;
+        /// <summary>The id the next user, credential, invitation or phone gets.</summary>
+        public int NextId => nextId;
         public List<MaUser> Users { get; } = new List<MaUser>();
         public List<MaInvitation> Invitations { get; } = new List<MaInvitation>();
         public List<MaCredential> Credentials { get; } = new List<MaCredential>();

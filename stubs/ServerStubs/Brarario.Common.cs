@@ -36,7 +36,7 @@ namespace Brarario.Common
     // e_Extra1. A point or alarm line has exactly the 12 fields it checks for, and an image-verification
     // Add has exactly 17. The DVR handler checks for 6 fields and reads the last three (field 2 stays the
     // shared message slot). The audit-trail handler checks for 49 fields and reads 35 of them, at 2..36.
-    public enum MsgFieldPartIndex { e_MsgType, e_MsgAction, e_Message, e_Extra1 }
+    public enum MsgFieldPartIndex { e_MsgType, e_MsgAction, e_Message, e_Extra1, e_Extra2 }
     public enum PointPartIndex { Type = 2, DbType, Id, OperatorState, DisabledState, ActualState, AlarmCount, Date, Time, Priority }
     public enum AuditTrailMsgPartIndex
     {

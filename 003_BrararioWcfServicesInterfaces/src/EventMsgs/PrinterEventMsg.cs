@@ -6,8 +6,9 @@ namespace Brarario.WcfServices.Interfaces.EventMsgs
     public class PrinterEventMsg : EventMsg
     {
         /// <summary>
-        /// Has no DataMember, so Command is not serialized in this data contract.
+        /// A message without a command (0 has no named value) is sent without it.
         /// </summary>
+        [DataMember(EmitDefaultValue = false)]
         public PrinterCommand Command { get; set; }
     }
 }

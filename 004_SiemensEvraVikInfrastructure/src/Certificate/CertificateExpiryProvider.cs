@@ -66,18 +66,19 @@ namespace Siemens.EvraVik.Infrastructure.Certificate
             X509Certificate2 result = null;
             var doc = XDocument.Load(configFile, LoadOptions.PreserveWhitespace);
             // Only the first matching clientCertificate element is used; if none exists, xe is
-            // null and the attribute reads below throw.
+            // null and no certificate is looked up.
             var xe = doc.XPathSelectElement(path);
 
             StoreLocation storeLocation;
             StoreName storeName;
             X509FindType findType;
 
-            // Enum names are matched ignoring case; if any of the three fails to parse, no store
-            // is opened and null is returned.
-            if (Enum.TryParse(xe.Attribute("storeLocation").Value, true, out storeLocation)
-                && Enum.TryParse(xe.Attribute("storeName").Value, true, out storeName)
-                && Enum.TryParse(xe.Attribute("x509FindType").Value, true, out findType))
+            // Enum names are matched ignoring case; if any of the three is missing or fails to
+            // parse, or findValue is missing, no store is opened and null is returned.
+            if (Enum.TryParse(xe?.Attribute("storeLocation")?.Value, true, out storeLocation)
+                && Enum.TryParse(xe.Attribute("storeName")?.Value, true, out storeName)
+                && Enum.TryParse(xe.Attribute("x509FindType")?.Value, true, out findType)
+                && xe.Attribute("findValue") != null)
             {
                 var store = new X509Store(storeName, storeLocation);
                 var findValue = xe.Attribute("findValue").Value;

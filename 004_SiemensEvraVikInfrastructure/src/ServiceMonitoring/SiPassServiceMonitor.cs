@@ -18,9 +18,9 @@ namespace Siemens.EvraVik.Infrastructure.ServiceMonitoring
         {
             if (_isStarted)
                 return;
+            _isStarted = true;
             _thServiceCheck = new Thread(new ThreadStart(CheckSiPassServiceStatus));
             _thServiceCheck.Start();
-            _isStarted = true;
         }
 
         public void Stop()

@@ -1,8 +1,7 @@
 -- Schema of the service's database HID_SiPassDb2: the tables TelmeVan.DataLayer and the Invitation table
 -- adapter use. Employee.Id, Invitation.Id and MobileId.Id are the mobile-access cloud's user, invitation
 -- and credential ids; Employee.EmpId is the cardholder's id on the access-control server.
--- Invitation.CredId is cleared when its credential is deleted; MobileId.CardNumber is left out by the
--- fallback insert of a credential.
+-- Invitation.CredId is cleared when its credential is deleted.
 CREATE TABLE dbo.Employee (
     Id INT NOT NULL PRIMARY KEY,
     EmpId INT NOT NULL,

@@ -22,6 +22,7 @@ namespace GartaTec
         MobileAccessClient mobileAccessClient = new MobileAccessClient();
         public bool flagdeleteHID = false;
         bool isPolling = true;
+        System.Timers.Timer timer;
 
         static readonly string ApiVersion = ConfigurationManager.AppSettings["ApiVersion"];
 
@@ -154,8 +155,10 @@ namespace GartaTec
                     return d;
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                _logger.Debug("Error while issuing second credential" + e.Message, "IssueSecondCredential", 158);
+                throw e;
             }
             return d;
         }
@@ -262,7 +265,10 @@ namespace GartaTec
         public void StartPolling()
         {
             _logger.Info("Polling for status started", "StartPolling", 240);
-            var timer = new System.Timers.Timer();
+            // Replacing the timer stops the old one first, so two polling loops never run side
+            // by side and StopPolling stops the only one.
+            timer?.Close();
+            timer = new System.Timers.Timer();
             timer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
             int pollTime = Convert.ToInt32(ConfigurationManager.AppSettings["pollingTime"]);
             // The setting is in minutes, e.g. 5 gives 5 * 60 * 1000 = 300000 ms. A missing setting
@@ -274,6 +280,7 @@ namespace GartaTec
         public void StopPolling()
         {
             isPolling = false;
+            timer?.Close();
             _logger.Info("Polling for status stopped", "StopPolling", 254);
         }
 
@@ -302,9 +309,9 @@ namespace GartaTec
                 Dictionary<int, string> credentialIDwithStatus = new Dictionary<int, string>();
                 _HID_SiPassDb2DataSetTableAdapters.InvitationTableAdapter ita = new _HID_SiPassDb2DataSetTableAdapters.InvitationTableAdapter();
 
-                // Each user has their own try block, so a failed lookup, parse or save skips only
-                // the rest of that user's invitations. The remaining users are still processed,
-                // and the batch credential update after the loop still runs.
+                // Each user has their own try block, so a failed lookup, parse or save is logged
+                // and skips only the rest of that user's invitations. The remaining users are
+                // still processed, and the batch credential update after the loop still runs.
                 foreach (var user in users)
                 {
                     try
@@ -359,7 +366,6 @@ namespace GartaTec
                                         {
                                             //Add ID and Status to the Dictionary
                                             credentialIDwithStatus.Add(credential.Id, credential.Status.ToString());
-                                            ita.Update(invitationRow);
 
                                             Cardholder ch = sibus.GetCardholderById(user.EmpId);
                                             // The first custom field with this name gets the
@@ -368,6 +374,9 @@ namespace GartaTec
                                             // field, or indexing [0] throws.
                                             ch.CustomFields.ToList().Where(s => s.FieldName == "CustomTextBoxControl1__CF").ToList()[0].FieldValue = credential.Status.ToString() + " -" + credential.PartNumber;
                                             sibus.SaveEmployee(ch);
+                                            // Saved only once the cardholder is, so a failed save is
+                                            // tried again on the next tick.
+                                            ita.Update(invitationRow);
 
 
                                         }
@@ -383,9 +392,6 @@ namespace GartaTec
                                     int cardNumber = DataLayer.GetCardNumberFromCredId(credId);
 
                                     invitationRow.Status = InvitationStatus.EXPIRED.ToString();
-                                    ita.Update(invitationRow);
-                                    DataLayer.DeleteCredential(credId);
-                                    _logger.Debug("Expired Credential Use after updatecredentail success", "OnTimedEvent", 326);
 
                                     Cardholder ch = sibus.GetCardholderById(user.EmpId);
                                     List<CardholderCredential> cardholderCredentials = ch.Credentials.ToList();
@@ -401,14 +407,19 @@ namespace GartaTec
                                     // expired card.
                                     ch.CustomFields.ToList().Where(s => s.FieldName == "CustomDropdownControl1__CF").ToList()[0].FieldValue = null;
                                     sibus.SaveEmployee(ch);
+                                    // Saved and deleted only once the cardholder is, so a failed
+                                    // save is tried again on the next tick.
+                                    ita.Update(invitationRow);
+                                    DataLayer.DeleteCredential(credId);
+                                    _logger.Debug("Expired Credential Use after updatecredentail success", "OnTimedEvent", 326);
 
                                 }
                             }
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-
+                        _logger.Error("Polling Error for user " + user.UserId + ": " + ex.Message, "OnTimedEvent", 353);
                     }
                 }
 

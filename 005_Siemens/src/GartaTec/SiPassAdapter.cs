@@ -69,8 +69,8 @@ namespace GartaTec
              
         private void InitializeMessageProcessData()
         {
-            // Dictionary.Add throws on a duplicate key, so a second call fails here and the
-            // caller's empty catch hides it before the timer is set up.
+            // Dictionary.Add throws on a duplicate key, so a second call fails here, before the
+            // timer is set up, and fails the start.
             DicProcessData.Add(SubscriptionTypes.Employee, FieldsChangeEventReceiver);
             DicProcessData.Add(SubscriptionTypes.EmployeeCredential, EmpCredentialEventReceiver);
             // Polling starts here as well as on the first successful insert in CRUDOperation,
@@ -118,7 +118,7 @@ namespace GartaTec
 
             catch (Exception e)
             {
-                Console.WriteLine(e.Message);
+                _loggerNormal.Error("Error occured. Message: " + e.Message, "FieldsChangeEventReceiver", 121);
             }
         }
         private static T DeserializeObject<T>(string info)
@@ -486,6 +486,8 @@ namespace GartaTec
             }
             catch (Exception ex)
             {
+                // The start fails: OnStart logs the reason and ends the process.
+                throw;
             }
         }
         protected override void OnStart(string[] args)
@@ -525,9 +527,9 @@ namespace GartaTec
             catch (Exception ex)
             {
                 _loggerNormal.Error("SiPass HID MA Adapter Service could not start: reason" + ex.Message, "OnStart", 123);
-                // Exit code 0 means a failed start ends the process with a code that reads as
-                // success; the reason is only in the preceding log line.
-                Environment.ExitCode = 0;
+                // A failed start ends the process with a failure code; the reason is in the
+                // preceding log line.
+                Environment.ExitCode = 1;
                 Environment.Exit(Environment.ExitCode);
             }
         }
@@ -651,6 +653,9 @@ namespace GartaTec
 
         protected override void OnStop()
         {
+            // Session renewal and polling end with the session; OnStart sets both up again.
+            _timer?.Stop();
+            mobileAccessOperations.StopPolling();
             // Message communication is stopped before unsubscribing, so no event is dispatched
             // while the subscriptions are being removed.
             _objSubscriberModel.StartStopMessageCommunication(false, false);

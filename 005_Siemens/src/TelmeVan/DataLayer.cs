@@ -444,8 +444,8 @@ namespace TelmeVan
                 _logger.Debug(ex.StackTrace.ToString(), "InsertCredential");
 
                 // Both fallback commands share one connection; the second runs only on the
-                // connection opened by the first, so if Open fails the retry fails as well and is
-                // ignored.
+                // connection opened by the first, so if Open fails the retry fails as well. A
+                // failed retry reaches the caller.
                 using (SqlConnection connection = new SqlConnection(ConfigurationManager.ConnectionStrings["GartaTec.Properties.Settings.ELBETO_SiPassDb2ConnectionString"].ConnectionString))
                 {
                     try
@@ -464,17 +464,19 @@ namespace TelmeVan
                     try
                     {
                         SqlCommand command = new SqlCommand();
-                        command.CommandText = "INSERT INTO dbo.MobileId (Id, UserId, InviId, Status) VALUES (@credId, @userId, @inviId, @status)";
+                        command.CommandText = "INSERT INTO dbo.MobileId (Id, UserId, InviId, Status, CardNumber) VALUES (@credId, @userId, @inviId, @status, @cardNumber)";
                         command.CommandType = CommandType.Text;
                         command.Connection = connection;
                         command.Parameters.AddWithValue("@credId", credId);
                         command.Parameters.AddWithValue("@userId", userId);
                         command.Parameters.AddWithValue("@inviId", inviId);
                         command.Parameters.AddWithValue("@status", credStatus);
+                        command.Parameters.AddWithValue("@cardNumber", cardNumber);
                         command.ExecuteNonQuery();
                     }
                     catch (Exception e)
                     {
+                        throw;
                     }
                 }
 

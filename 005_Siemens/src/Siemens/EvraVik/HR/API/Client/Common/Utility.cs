@@ -1,6 +1,7 @@
 using Siemens.EvraVik.HR.API.Client.Common.Interfaces;
 using Siemens.EvraVik.Infrastructure.Log;
 using System;
+using System.Globalization;
 
 namespace Siemens.EvraVik.HR.API.Client.Common
 {
@@ -54,9 +55,9 @@ namespace Siemens.EvraVik.HR.API.Client.Common
         /// <param name="newServerName">new Server Name</param>
         public void UpdateServerName(string newServerName)
         {
-            // Comparison ignores case and trims only the stored value, so a new name with spaces
-            // counts as a change.
-            if (GetServerAddress().Trim().Equals(newServerName, StringComparison.OrdinalIgnoreCase))
+            // The stored address is compared without its scheme, ignoring case; only the stored
+            // value is trimmed, so a new name with spaces counts as a change.
+            if (RemoveHttpsFromServerAddress(GetServerAddress()).Trim().Equals(newServerName, StringComparison.OrdinalIgnoreCase))
             {
                 return;
             }
@@ -111,9 +112,12 @@ namespace Siemens.EvraVik.HR.API.Client.Common
         private string GetHttpString()
         {
             var serverAddress = GetConfigVal("HrApiHostUrl");
-            // With no "//" in the value, the index becomes 1 and only the first character is
-            // returned.
+            // With no "//" in the value there is no scheme to keep.
             var lastIndexOf = serverAddress.LastIndexOf("//", StringComparison.Ordinal);
+            if (lastIndexOf < 0)
+            {
+                return string.Empty;
+            }
             lastIndexOf = lastIndexOf + 2;
             return serverAddress.Substring(0, lastIndexOf);
         }
@@ -170,8 +174,8 @@ namespace Siemens.EvraVik.HR.API.Client.Common
         private static bool ValidatePort(string portNo)
         {
             int outportNo;
-            // The port must be exactly four digits, so "8080" passes but "80" or "44300" fail.
-            return ((portNo.Length == 4) && Int32.TryParse(portNo, out outportNo));
+            // The port is digits only, from 1 to 65535, so "80", "8080" and "44300" pass.
+            return Int32.TryParse(portNo, NumberStyles.None, CultureInfo.InvariantCulture, out outportNo) && outportNo > 0 && outportNo <= 65535;
         }
 
         /// <summary>

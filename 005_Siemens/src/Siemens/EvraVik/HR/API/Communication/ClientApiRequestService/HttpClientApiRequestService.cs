@@ -292,9 +292,9 @@ namespace Siemens.EvraVik.HR.API.Communication.ClientApiRequestService
         {
             if (!response.IsSuccessStatusCode)
             {
-                // The error body is read with the same suppressDeserialize flag as the success
-                // path; with it set, ChangeType turns a string into ErrorResponse and fails.
-                ErrorResponse errorResponse = this.ReadContent<ErrorResponse>(response, suppressDeserialize).Result;
+                // The error body is always deserialized, whatever suppressDeserialize says for
+                // the success path.
+                ErrorResponse errorResponse = this.ReadContent<ErrorResponse>(response, false).Result;
                 if (errorResponse == null)
                 {
                     // Fallback used when the error body is empty or deserializes to null.

@@ -35,13 +35,9 @@ namespace Siemens.EvraVik.HR.API.Communication.Services
                     var requestUrlWithMessageId = SetQueryParameter(
                         requestUrl,
                         "id", subscriptionType.ToString());                    
-                    // The session token goes in the query string as well, besides the
-                    // Authorization header that AddHeaderValue adds.
-                    var finalrequestUrl = SetQueryParameter(
-                        requestUrlWithMessageId,
-                        "token", Communication.ClientApiRequestService.AuthenticationInfo.Token);
-
-                    return ClientService.GetWebRequest<HrApiMessageUrl>(finalrequestUrl);
+                    // The session token goes only in the Authorization header that
+                    // AddHeaderValue adds, never in the URL.
+                    return ClientService.GetWebRequest<HrApiMessageUrl>(requestUrlWithMessageId);
                 }
                 catch (HttpRequestException ex)
                 {

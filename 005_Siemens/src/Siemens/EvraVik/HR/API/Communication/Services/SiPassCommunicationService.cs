@@ -73,9 +73,7 @@ namespace Siemens.EvraVik.HR.API.Communication.Services
                     }
                     // Editing the existing cardholder.
                     string requestUrlWithId = this.SetQueryParameter(requestUrl, "id", empValue.Token);
-                    // The PUT response is read back as HttpResponseMessage through ReadAsAsync,
-                    // not returned directly.
-                    return ClientService.PutWebRequest<Siemens.EvraVik.API.Model.Identity.Cardholder, HttpResponseMessage>(requestUrlWithId, empValue);
+                    return ClientService.PutWebRequest(requestUrlWithId, empValue);
                 }
                 catch (HttpRequestException hre)
                 {
