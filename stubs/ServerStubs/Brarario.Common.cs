@@ -33,7 +33,7 @@ namespace Brarario.Common
     // and 1 are always the object type and the action, both in hex. The parser reads the other fields
     // from 2 upward, numbered here in the order it reads them, so every index a handler reads is below
     // the field count it checks first. A 3-field line carries e_Message and a 4-field line adds
-    // e_Extra1. A point or alarm line has exactly the 12 fields it checks for, and an image-verification
+    // e_Extra1 (an area-state line has a fifth, e_Extra2). A point or alarm line has exactly the 12 fields it checks for, and an image-verification
     // Add has exactly 17. The DVR handler checks for 6 fields and reads the last three (field 2 stays the
     // shared message slot). The audit-trail handler checks for 49 fields and reads 35 of them, at 2..36.
     public enum MsgFieldPartIndex { e_MsgType, e_MsgAction, e_Message, e_Extra1, e_Extra2 }
