@@ -27,16 +27,15 @@ namespace DALBEREN.Data.Interface.Constants
                     var sState = string.Format("{0} ({1})", 
                         type.Value,
                         category.Value);
-                    // The flag marks rows whose category key is 0, which callers treat as the
-                    // normal category.
-                    lObjects.Add(new Tuple<string, bool>(sState, category.Key == 0));
+                    // The flag marks the rows of the Alarm category.
+                    lObjects.Add(new Tuple<string, bool>(sState, category.Key == (int)AuditTrailCategory.CategoryEnum.Alarm));
                 }
                 // Each category gets one extra row for the "Other" type, so the result holds
                 // (types + 1) × categories entries.
                 var sStateOthers = string.Format("{0} ({1})", 
                     Type_Other,
                     category.Value);
-                lObjects.Add(new Tuple<string, bool>(sStateOthers, category.Key == 0));
+                lObjects.Add(new Tuple<string, bool>(sStateOthers, category.Key == (int)AuditTrailCategory.CategoryEnum.Alarm));
             }
             
             // Tuple sorting compares the label first and the flag second, ordinally on the string,
