@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Job 10: part 002's audit-trail store and record classifications, on records of the caller's own class.
+    // The audit-trail store and record classifications, on records of the caller's own class.
     public class AuditTrailTests
     {
         // The record is the caller's to implement: each column a plain property.

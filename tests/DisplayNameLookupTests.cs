@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Job 9: the display-name lookups of part 002, read from its embedded resources.
+    // The display-name lookups of the data interface, read from its embedded resources.
     public class DisplayNameLookupTests
     {
         [Fact]
