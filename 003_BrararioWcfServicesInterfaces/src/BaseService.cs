@@ -31,7 +31,7 @@ namespace Brarario.WcfServices.Interfaces
 
         protected BaseService()
         {
-            cLog = global::Common.Logging.LogFactory.GetLogger(this.GetType());
+            cLog = global::Common.Logging.LogManager.GetLogger(this.GetType());
         }
 
         #endregion Constructor

@@ -20,7 +20,7 @@ namespace Brarario.WcfServices.Interfaces
         #endregion delegates 
 
         #region private variables
-        private static readonly ILog CLog = LogFactory.GetLogger(typeof(BroadcastMessageParser));
+        private static readonly ILog CLog = LogManager.GetLogger(typeof(BroadcastMessageParser));
 		/// <summary>
 		/// String.Split keeps empty fields, so two tabs in a row give an empty string.
 		/// Convert.ToInt32 rejects an empty string with FormatException.

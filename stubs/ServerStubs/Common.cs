@@ -33,12 +33,6 @@ namespace Common.IO
     public class ZippedFileHolder { }
 }
 
-namespace Common.Logging
-{
-    /// <summary>The product's logger factory; NuGet's Common.Logging calls it LogManager.</summary>
-    public static class LogFactory { public static ILog GetLogger(System.Type pType) { return LogManager.GetLogger(pType); } }
-}
-
 namespace Common.Threading
 {
     public interface IThreadPool { void QueueUserWorkItem(WaitCallback pWork, object pState = null); }

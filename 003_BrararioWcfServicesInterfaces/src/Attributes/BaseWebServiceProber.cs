@@ -14,7 +14,7 @@ namespace Brarario.WcfServices.Interfaces.Attributes {
     /// </summary>
     public abstract class BaseWebServiceProber {
 
-        protected static readonly ILog cLog = LogFactory.GetLogger(typeof(BaseWebServiceProber));
+        protected static readonly ILog cLog = LogManager.GetLogger(typeof(BaseWebServiceProber));
 
         protected int WebservicePort { get; set; }
         protected int WebserviceCallbackPort { get; set; }

@@ -24,7 +24,7 @@ namespace Brarario.WcfServices.Interfaces.CallbackImpls {
         protected TCallback _callback;
 
         protected BaseCallbackImpl() {
-            cLog = LogFactory.GetLogger(GetType());
+            cLog = LogManager.GetLogger(GetType());
             // OperationContext.Current is null outside an operation call, and this line then
             // throws a NullReferenceException.
             _callback = OperationContext.Current.GetCallbackChannel<TCallback>();
