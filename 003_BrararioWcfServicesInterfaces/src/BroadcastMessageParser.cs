@@ -864,11 +864,10 @@ namespace Brarario.WcfServices.Interfaces
 			}
 
 
-			var restoreEventMsg = new RestoreEventMsg
+			return new RestoreEventMsg
 			{
 				ChannelId = Convert.ToInt32(inMsgFields[(int)MsgFieldPartIndex.e_Message])
 			};
-			return restoreEventMsg;
 		}
 
 		/// <summary>
