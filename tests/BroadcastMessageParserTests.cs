@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Job 11: part 003's BroadcastMessageParser on tab-separated broadcast lines.
+    // BroadcastMessageParser on tab-separated broadcast lines.
     public class BroadcastMessageParserTests
     {
         private static EventMsg[] Parse(params object[] fields)

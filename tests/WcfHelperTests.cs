@@ -16,7 +16,7 @@ using ErrorInfo = Brarario.WcfServices.WsSiPass.ErrorInfo;
 
 namespace Tests
 {
-    // Job 12: part 003's WCF helpers, through the classes a server derives from them.
+    // The WCF helpers of Brarario.WcfServices.Interfaces, through the classes a server derives from them.
     public class WcfHelperTests
     {
         public class Prober : BaseWebServiceProber

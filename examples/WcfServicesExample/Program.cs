@@ -70,7 +70,7 @@ namespace WcfServicesExample
         {
             var contracts = typeof(BaseService).Assembly.GetTypes().Where(t => t.IsInterface && t.IsDefined(typeof(ServiceContractAttribute), false)).ToList();
             contracts.ForEach(t => ContractDescription.GetContract(t));
-            Console.WriteLine($"{contracts.Count} service contracts of part 003 load.");
+            Console.WriteLine($"{contracts.Count} service contracts of Brarario.WcfServices.Interfaces load.");
 
             // The prober's address for the duplex broadcast service; Mono's WSDualHttpBinding builds no channels, so net.tcp.
             var url = new UriBuilder(new Prober(args.Length > 0 ? int.Parse(args[0]) : 8742).Url(typeof(IBroadcastService))) { Scheme = "net.tcp" }.Uri;

@@ -1,5 +1,5 @@
 // Stands in for the server product's library Brarario.ClientServices, which no package registry serves:
-// only the types (and members) that part 003 names.
+// only the types (and members) that Brarario.WcfServices.Interfaces names.
 
 namespace Brarario.ClientServices.Interfaces
 {

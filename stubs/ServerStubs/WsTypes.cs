@@ -1,6 +1,6 @@
 // Stands in for the server product's library WsTypes (the web-service types of namespaces WsSiPass, WsEvraVik,
 // WsSharedTypes and Brarario.WcfServices), which no package registry serves:
-// only the types (and members) that part 003 names.
+// only the types (and members) that Brarario.WcfServices.Interfaces names.
 using System.Runtime.Serialization;
 
 namespace Brarario.WcfServices
