@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Part 004's log4net set up once for the Infrastructure tests: a config file beside the tests, named relatively,
+    // The Infrastructure library's log4net, set up once for its tests: a config file beside the tests, named relatively,
     // writing "LEVEL logger - message" lines to a new file beside it.
     public static class TestLog
     {
@@ -31,13 +31,13 @@ namespace Tests
         }
     }
 
-    // log4net's set-up is global (part 005's DomainService loads its own): the tests reading the log run alone.
+    // log4net's set-up is global (the service's DomainService loads its own): the tests reading the log run alone.
     [CollectionDefinition("Log4Net", DisableParallelization = true)]
     public class Log4NetCollection
     {
     }
 
-    // Job 13: the logging facade writes each level as "line | method | message".
+    // The logging facade writes each level as "line | method | message".
     [Collection("Log4Net")]
     public class InfrastructureLoggingTests
     {
@@ -51,29 +51,29 @@ namespace Tests
             var log = LogManager.GetLogger(typeof(InfrastructureLoggingTests));
             var name = typeof(InfrastructureLoggingTests).FullName;
             var method = nameof(EachLevelIsWrittenAsLineMethodMessage);
-            log.Fatal("job13 fatal"); var fatal = Line();
-            log.Error("job13 error"); var error = Line();
-            log.Warning("job13 warning"); var warning = Line();
-            log.Info("job13 info"); var info = Line();
-            log.Debug("job13 debug"); var debug = Line();
+            log.Fatal("test fatal"); var fatal = Line();
+            log.Error("test error"); var error = Line();
+            log.Warning("test warning"); var warning = Line();
+            log.Info("test info"); var info = Line();
+            log.Debug("test debug"); var debug = Line();
 
             var lines = TestLog.Lines();
-            Assert.Contains($"FATAL {name} - {fatal} | {method} | job13 fatal", lines);
-            Assert.Contains($"ERROR {name} - {error} | {method} | job13 error", lines);
-            Assert.Contains($"WARN {name} - {warning} | {method} | job13 warning", lines);
-            Assert.Contains($"INFO {name} - {info} | {method} | job13 info", lines);
-            Assert.Contains($"DEBUG {name} - {debug} | {method} | job13 debug", lines);
+            Assert.Contains($"FATAL {name} - {fatal} | {method} | test fatal", lines);
+            Assert.Contains($"ERROR {name} - {error} | {method} | test error", lines);
+            Assert.Contains($"WARN {name} - {warning} | {method} | test warning", lines);
+            Assert.Contains($"INFO {name} - {info} | {method} | test info", lines);
+            Assert.Contains($"DEBUG {name} - {debug} | {method} | test debug", lines);
         }
 
         [Fact]
         public void NamedLoggerAndExceptionWrittenAfterTheMessage()
         {
-            LogManager.GetLogger("Job13.Named").Error("failed", new InvalidOperationException("job13 cause"), "Save", 42);
+            LogManager.GetLogger("Tests.Named").Error("failed", new InvalidOperationException("test cause"), "Save", 42);
 
             var lines = TestLog.Lines().ToList();
-            var at = lines.IndexOf("ERROR Job13.Named - 42 | Save | failed");
+            var at = lines.IndexOf("ERROR Tests.Named - 42 | Save | failed");
             Assert.True(at >= 0);
-            Assert.Equal("System.InvalidOperationException: job13 cause", lines[at + 1]);
+            Assert.Equal("System.InvalidOperationException: test cause", lines[at + 1]);
         }
     }
 }

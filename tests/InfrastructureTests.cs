@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Job 15: certificate expiry, request helpers and the Unity factory of part 004.
+    // Certificate expiry, request helpers and the Unity factory of the Infrastructure library.
     public class InfrastructureTests
     {
         // A self-signed certificate for the subject tests/App.config names as the client certificate.

@@ -30,7 +30,7 @@ namespace Tests
         public long CardNumber { get; set; }
     }
 
-    // Job 14's controller: each action fails its own way.
+    // Each action of the controller fails its own way.
     [ActionLogger]
     public class InfraController : ApiController
     {
@@ -45,7 +45,7 @@ namespace Tests
         [HttpPost] public Account Echo(Account account) => account;
     }
 
-    // Job 14: Web API 5.2.9's in-memory HttpServer with part 004's error handling and action logging.
+    // Web API 5.2.9's in-memory HttpServer with the Infrastructure library's error handling and action logging.
     [Collection("Log4Net")]
     public class InfrastructureWebApiTests
     {

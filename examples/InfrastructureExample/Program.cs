@@ -38,7 +38,7 @@ namespace InfrastructureExample
         [HttpPost] public Login Echo(Login login) => login;
     }
 
-    // Part 004's library jobs on input made here (SiPassServiceMonitor is left out: Mono has no service control manager).
+    // The Infrastructure library at work on input made here (SiPassServiceMonitor is left out: Mono has no service control manager).
     public static class Program
     {
         public static void Main()
