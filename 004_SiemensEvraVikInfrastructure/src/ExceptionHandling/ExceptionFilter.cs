@@ -15,9 +15,7 @@ namespace Siemens.EvraVik.Infrastructure.ExceptionHandling
         {
             if (actionExecutedContext.Exception != null)
             {
-                var exception = actionExecutedContext.Exception;
-
-                actionExecutedContext.Response = HttpResponseCreation.CreateResponseMessage(actionExecutedContext.Request, exception);
+                actionExecutedContext.Response = HttpResponseCreation.CreateResponseMessage(actionExecutedContext.Request, actionExecutedContext.Exception);
             }
         }
     }

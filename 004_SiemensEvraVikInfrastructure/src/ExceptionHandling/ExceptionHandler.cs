@@ -77,8 +77,7 @@ namespace Siemens.EvraVik.Infrastructure.ExceptionHandling
 
             public Task<System.Net.Http.HttpResponseMessage> ExecuteAsync(CancellationToken cancellationToken)
             {
-                var response = RequestMessage.CreateResponse(Statuscode, Content);
-                return Task.FromResult(response);
+                return Task.FromResult(RequestMessage.CreateResponse(Statuscode, Content));
             }            
         }
     }
@@ -103,10 +102,9 @@ namespace Siemens.EvraVik.Infrastructure.ExceptionHandling
                     Message = validException.Detail.Message
                 };
             }
-            var httpResponseMessage = validException != null
+            return validException != null
                                         ? requestMessage.CreateResponse(validException.Detail.StatusCode,
                                                                  baseErrorMessage) : GlobalErrorMessage.GetRequestMessage(requestMessage, exception);
-            return httpResponseMessage;
         }
     }
 

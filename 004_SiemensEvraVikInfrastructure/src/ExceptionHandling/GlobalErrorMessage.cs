@@ -147,12 +147,11 @@ namespace Siemens.EvraVik.Infrastructure.ExceptionHandling
         /// </summary>
         private static BaseErrorMessage TranslateToBaseErrorMessage(ErrorMessage errorMessage)
         {
-            var baseErrorMessage = new BaseErrorMessage
+            return new BaseErrorMessage
                                        {
                                            ErrorCode = errorMessage.ErrorCode,
                                            Message = errorMessage.Message
                                        };
-            return baseErrorMessage;
         }
     }
 }
