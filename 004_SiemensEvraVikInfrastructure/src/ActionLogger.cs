@@ -135,9 +135,8 @@ namespace Siemens.EvraVik.Infrastructure
                     }
                 }
             }
-            value = string.Format(CultureInfo.CurrentCulture, "{0},{1},{2}", value, actionExecutedContext.Response.StatusCode,
+            return string.Format(CultureInfo.CurrentCulture, "{0},{1},{2}", value, actionExecutedContext.Response.StatusCode,
                 actionExecutedContext.Response.ReasonPhrase);
-            return value;
         }
 
         /// <summary>
@@ -162,8 +161,7 @@ namespace Siemens.EvraVik.Infrastructure
                 data = data.Remove(propertySearchIndex, lastCharIndex - propertySearchIndex + 1);
 
             // Recurses until no match remains; each pass shortens the data, so it always ends.
-            data = RemoveFields(data, searchText, lastCharText);
-            return data;
+            return RemoveFields(data, searchText, lastCharText);
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 
@@ -18,8 +17,7 @@ namespace Siemens.EvraVik.Infrastructure
 
         public static string GetToken(HttpRequestMessage request)
         {
-            var token = GetAttributeValue(request, "Authorization");
-            return ExtractToken(token);
+            return ExtractToken(GetAttributeValue(request, "Authorization"));
         }
 
         public static string GetLanguage(HttpRequestMessage request)
@@ -37,7 +35,7 @@ namespace Siemens.EvraVik.Infrastructure
             if (token != null && token.IndexOf(":", StringComparison.Ordinal) != -1)
             {
                 var array = token.Split(':');
-                returnToken = array[0].ToString(CultureInfo.InvariantCulture);
+                returnToken = array[0];
             }
             return returnToken;
         }

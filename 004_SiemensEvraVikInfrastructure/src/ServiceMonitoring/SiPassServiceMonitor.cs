@@ -19,7 +19,7 @@ namespace Siemens.EvraVik.Infrastructure.ServiceMonitoring
             if (_isStarted)
                 return;
             _isStarted = true;
-            _thServiceCheck = new Thread(new ThreadStart(CheckSiPassServiceStatus));
+            _thServiceCheck = new Thread(CheckSiPassServiceStatus);
             _thServiceCheck.Start();
         }
 
@@ -50,8 +50,7 @@ namespace Siemens.EvraVik.Infrastructure.ServiceMonitoring
                 // Sleeps before each check, so the first check comes one interval after Start; 3
                 // gives 3000 ms.
                 Thread.Sleep(checkInterval * 1000);
-                var services = ServiceController.GetServices();
-                ServiceController serviceController = services.FirstOrDefault(s => s.ServiceName.Equals(serviceName));
+                ServiceController serviceController = ServiceController.GetServices().FirstOrDefault(s => s.ServiceName.Equals(serviceName));
                 // With no service of that name the thread ends without raising the event.
                 if (serviceController == null)
                     return;
