@@ -11,7 +11,7 @@ namespace Tests
     {
     }
 
-    // Job 16: part 005's configuration reader and the HR API client's Utility.
+    // Part 005's configuration reader and the HR API client's Utility.
     [Collection("ClientConfig")]
     public class ClientUtilityTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    // The HR API client's requests that jobs 1-3 make, answered by a listener with the status and body a test sets.
+    // The HR API client's requests that the service makes, answered by a listener with the status and body a test sets.
     public sealed class HrApiClientTests : IDisposable
     {
         private readonly HttpListener listener = new HttpListener();

@@ -7,7 +7,7 @@ using static Tests.ServiceFixture;
 
 namespace Tests
 {
-    // Jobs 1-8 of the service, run by mono-service against the stand-ins (ServiceFixture).
+    // The service's jobs, run by mono-service against the stand-ins (ServiceFixture).
     [Collection("Service")]
     public class ServiceJobTests
     {
@@ -27,7 +27,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job1_StartFetchesTheTokenLogsInSubscribesConnectsAndOpensPort9001()
+        public void StartFetchesTheTokenLogsInSubscribesConnectsAndOpensPort9001()
         {
             Assert.Contains("SiPass HID MA Adapter Service started successfully.", f.Service.Log);
             Assert.True(f.Cloud.TokensIssued > 0);
@@ -40,7 +40,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job1_AMissingSettingIsLoggedByNameAndTheProcessEnds()
+        public void AMissingSettingIsLoggedByNameAndTheProcessEnds()
         {
             var run = new ServiceProcess();
             run.Start(config => config.Replace("<add key=\"clientId\" value=\"gartatec-adapter\" />", ""));
@@ -50,7 +50,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job2_AnInsertedCardholderIsEnrolledAndIssuing()
+        public void AnInsertedCardholderIsEnrolledAndIssuing()
         {
             int id = f.CreateCardholder("insert@example.com", "P100");
             Eventually(() => f.Status(id) == "ISSUING - P100", 90, "status ISSUING");
@@ -76,7 +76,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job2_NoEmailOrACloudRefusalMarksTheCardholderFailed()
+        public void NoEmailOrACloudRefusalMarksTheCardholderFailed()
         {
             int noEmail = f.CreateCardholder(null, "P100");
             f.CreateCardholder("twice@example.com", "P100");
@@ -87,7 +87,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job3_AChangedDropdownIssuesASecondCredentialAndOtherChangesUpdateTheUser()
+        public void AChangedDropdownIssuesASecondCredentialAndOtherChangesUpdateTheUser()
         {
             int id = f.CreateCardholder("update@example.com", "P100");
             Eventually(() => f.Status(id) == "ISSUING - P100", 90, "first credential");
@@ -105,7 +105,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job3_AnEmailSetForTheFirstTimeEnrolsTheCardholder()
+        public void AnEmailSetForTheFirstTimeEnrolsTheCardholder()
         {
             int id = f.CreateCardholder(null, "P100");
             Eventually(() => f.Status(id) == "FAILED", 90, "FAILED without e-mail");
@@ -115,7 +115,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job3_AnUpdateWithNoStoredUserOrNoPartNumberMarksTheCardholderFailed()
+        public void AnUpdateWithNoStoredUserOrNoPartNumberMarksTheCardholderFailed()
         {
             int id = f.CreateCardholder("nouser@example.com", "P100");
             Eventually(() => f.Status(id) == "ISSUING - P100", 90, "enrolled");
@@ -130,7 +130,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job4_ADeletedCardholderDeletesTheCloudUserAndTheEmployeeRow()
+        public void ADeletedCardholderDeletesTheCloudUserAndTheEmployeeRow()
         {
             int id = f.CreateCardholder("delete@example.com", "P100");
             Eventually(() => f.Status(id) == "ISSUING - P100", 90, "enrolled");
@@ -140,7 +140,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job5_ARemovedCredentialIsRevoked()
+        public void ARemovedCredentialIsRevoked()
         {
             int id = f.CreateCardholder("revoke@example.com", "P100");
             Eventually(() => f.Status(id) == "ISSUING - P100", 90, "enrolled");
@@ -156,7 +156,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job6_PollingIssuesRedeemedAndRemovesExpiredCredentials()
+        public void PollingIssuesRedeemedAndRemovesExpiredCredentials()
         {
             int redeemed = f.CreateCardholder("redeem@example.com", "P100");
             int expired = f.CreateCardholder("expire@example.com", "P200");
@@ -176,7 +176,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job7_TheRenewedSessionKeepsDeliveringEvents()
+        public void TheRenewedSessionKeepsDeliveringEvents()
         {
             var session = f.ServiceSession;
             Eventually(() => session.Renewals > 0, 300, "session renewed by the timer");
@@ -186,7 +186,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job8_StopDisconnectsUnsubscribesAndLogsOut()
+        public void StopDisconnectsUnsubscribesAndLogsOut()
         {
             var session = f.ServiceSession;
             f.Service.Stop();
