@@ -38,14 +38,14 @@ namespace GartaTec
             _logger = LogManager.GetLogger(typeof(MobileAccessOperations));
         }
 
-        public Dictionary<string, string> InsertEmployee(Cardholder objAdvInfo, string pNum)
+        public Dictionary<string, string> InsertEmployee(Cardholder cardholder, string pNum)
         {
             try
             {
                 mobileAccessClient.GenerateBearerToken();
                 User user = new User(mobileAccessClient);
                 Dictionary<string, string> d = new Dictionary<string, string>();
-                string response = user.CreateUser(objAdvInfo.FirstName, objAdvInfo.LastName, objAdvInfo.PersonalDetails.ContactDetails.Email, objAdvInfo.EmployeeNumber, pNum);
+                string response = user.CreateUser(cardholder.FirstName, cardholder.LastName, cardholder.PersonalDetails.ContactDetails.Email, cardholder.EmployeeNumber, pNum);
 
                 bool isSuccess = handleHttpErrors(response);
                 // The result dictionary always has "isSuccess" as "True" or "False". "cardNumber"
@@ -59,10 +59,10 @@ namespace GartaTec
 
                     int id = Convert.ToInt32(jsonUser.id);
                     string status = Convert.ToString(jsonUser.status);
-                    var message = JObject.Parse(Convert.ToString(jsonUser.name));
+                    var name = JObject.Parse(Convert.ToString(jsonUser.name));
 
                     //InsertUser in HID Database
-                    DataLayer.InsertEmployee(id, Convert.ToInt32(objAdvInfo.Token), status);
+                    DataLayer.InsertEmployee(id, Convert.ToInt32(cardholder.Token), status);
 
                     //read invitation code
                     JArray invitation = jsonUser["urn:hid:scim:api:ma:" + ApiVersion + ":UserInvitation"];
@@ -85,7 +85,7 @@ namespace GartaTec
                     d.Add("partNumber", partNumber);
 
                     //Insert credential in HID DB
-                    DataLayer.InsertCredential(credentialId, id, Convert.ToInt32(objAdvInfo.Token), credentialStatus, Convert.ToInt32(cardNumber));
+                    DataLayer.InsertCredential(credentialId, id, Convert.ToInt32(cardholder.Token), credentialStatus, Convert.ToInt32(cardNumber));
 
                     //Insert invitation in HID DB
                     DataLayer.InsertInvitation(intivationId, id, invitationStatus, credentialId);
@@ -106,7 +106,7 @@ namespace GartaTec
             }
         }
 
-        public Dictionary<string, string> IssueSecondCredential(Cardholder objAdvInfo, int empId, string partNumber)
+        public Dictionary<string, string> IssueSecondCredential(Cardholder cardholder, int empId, string partNumber)
         {
             Dictionary<string, string> d = new Dictionary<string, string>();
             try
@@ -117,7 +117,7 @@ namespace GartaTec
                 // with the given part number.
                 if (string.IsNullOrEmpty(userId))
                 {
-                    return InsertEmployee(objAdvInfo, partNumber);
+                    return InsertEmployee(cardholder, partNumber);
                 }
                 else
                 {
@@ -245,9 +245,9 @@ namespace GartaTec
         /// match the client's error messages exactly, including the double space in the Company
         /// User message.
         /// </summary>
-        public bool handleHttpErrors(string ResponseStatusCode)
+        public bool handleHttpErrors(string response)
         {
-            switch (ResponseStatusCode)
+            switch (response)
             {
                 case "Bad Request. Please check again":
                 case "Unauthorized. Please check again":
