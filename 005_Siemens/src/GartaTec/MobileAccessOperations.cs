@@ -137,20 +137,20 @@ namespace GartaTec
                         // The first credential in the invitation response is mapped to the typed
                         // Credential model, so its Id, Status, CardNumber and PartNumber are read
                         // from there.
-                        dynamic credentialJson = (JsonConvert.DeserializeObject<Credential>(invitation["urn:hid:scim:api:ma:" + ApiVersion + ":Credential"][0].ToString()));
+                        Credential credential = JsonConvert.DeserializeObject<Credential>(invitation["urn:hid:scim:api:ma:" + ApiVersion + ":Credential"][0].ToString());
 
                         int invitationId = Convert.ToInt32(invitationResponseJson["id"]);
 
                         //insert second credential in HID DB
-                        string cardNumber = ((Credential)credentialJson).CardNumber.ToString();
+                        string cardNumber = credential.CardNumber.ToString();
                         d.Add("cardNumber", cardNumber);
-                        string pNumber = ((Credential)credentialJson).PartNumber;
+                        string pNumber = credential.PartNumber;
                         d.Add("partNumber", pNumber);
 
-                        DataLayer.InsertCredential(((Credential)credentialJson).Id, Convert.ToInt32(userId), empId, ((Credential)credentialJson).Status.ToString(), ((Credential)credentialJson).CardNumber);
+                        DataLayer.InsertCredential(credential.Id, Convert.ToInt32(userId), empId, credential.Status.ToString(), credential.CardNumber);
 
                         //insert invitation in HID DB
-                        DataLayer.InsertInvitation(Convert.ToInt32(invitationId), Convert.ToInt32(userId), invitationResponseJson["status"].ToString(), ((Credential)credentialJson).Id);
+                        DataLayer.InsertInvitation(invitationId, Convert.ToInt32(userId), invitationResponseJson["status"].ToString(), credential.Id);
                     }
                     return d;
                 }
@@ -329,7 +329,7 @@ namespace GartaTec
                             // The invitation table is reloaded for every invitation, so rows saved
                             // earlier in the same tick are seen here. An invitation with no local
                             // row gives null and is skipped by the check below.
-                            _HID_SiPassDb2DataSet.InvitationRow invitationRow = ita.GetData().Where(x => (int)x.Id == Convert.ToInt32(invitation.id)).FirstOrDefault();
+                            _HID_SiPassDb2DataSet.InvitationRow invitationRow = ita.GetData().Where(x => x.Id == Convert.ToInt32(invitation.id)).FirstOrDefault();
 
                             // Only invitations still PENDING locally are acted on, which keeps an
                             // acknowledged or expired invitation from being handled again on later

@@ -139,7 +139,7 @@ namespace GartaTec
             // are dropped after logging.
             if (GetActionType(employeeCredEvent.type) == Properties.Resources.str_Delete)
             { 
-                int empId = Convert.ToInt32(employeeCredEvent.employeeId.ToString());
+                int empId = employeeCredEvent.employeeId;
                 // The card number must fit in an Int32; Convert throws for a longer or non-numeric
                 // number.
                 string activeCredId = TelmeVan.DataLayer.GetActiveCredIDFromCardNumber(Convert.ToInt32(employeeCredEvent.old.CardNumber.ToString()),empId);
