@@ -116,8 +116,7 @@ namespace Siemens.EvraVik.HR.API.Communication.ClientApiRequestService
         {
             // A null payload makes DeleteAsyncHttpRequest take the plain DeleteAsync branch with
             // no body.
-            string xyz = null;
-            return DeleteWebRequest<string>(resource, xyz);
+            return DeleteWebRequest<string>(resource, null);
         }
 
         /// <summary>Method to delete a web request as per the API URL and payload</summary>

@@ -30,13 +30,10 @@ namespace Siemens.EvraVik.HR.API.Communication.Services
             {
                 try
                 {
-                    Siemens.EvraVik.API.Model.Identity.Cardholder cardholder;
-
                     string requestUrl = GetresourceUri("api/V1/hr/Cardholders");
                     requestUrl = this.SetQueryParameter(requestUrl, "id", cardholderId.ToString(CultureInfo.InvariantCulture));
 
-                    cardholder = ClientService.GetWebRequest<Siemens.EvraVik.API.Model.Identity.Cardholder>(requestUrl);
-                    return cardholder;
+                    return ClientService.GetWebRequest<Siemens.EvraVik.API.Model.Identity.Cardholder>(requestUrl);
                 }
                 catch (HttpRequestException hre)
                 {
