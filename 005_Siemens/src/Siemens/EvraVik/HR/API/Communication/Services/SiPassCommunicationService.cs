@@ -56,11 +56,11 @@ namespace Siemens.EvraVik.HR.API.Communication.Services
             {
                 // Visitors are saved to a separate resource; a missing Attributes object means a
                 // cardholder.
-                var visitorUri = empValue.Attributes != null && empValue.Attributes.Visitor ?
+                var resourceUri = empValue.Attributes != null && empValue.Attributes.Visitor ?
                                                 "api/V1/hr/visitors" : "api/V1/hr/Cardholders";
                 try
                 {
-                    string requestUrl = GetresourceUri(visitorUri);
+                    string requestUrl = GetresourceUri(resourceUri);
                     // A token of "-1" marks a new record, which is created by POST; any other
                     // token is taken as the id for a PUT.
                     if (empValue.Token == "-1")
