@@ -15,7 +15,7 @@ mono stubs/HrApiStandIn/$b/HrApiStandIn.exe --port 8744 --user hradapter --passw
   --profile P100:7:14:1 --profile P200:8:14:1 &
 trap 'kill $(jobs -p) 2>/dev/null' EXIT
 sleep 3
-cd 005_Siemens/$b
+cd GartaTec/$b
 rm -f GartaTec.lock  # left by a service that did not stop
 mono-service --debug -l:GartaTec.lock GartaTec.exe &
 service=$!

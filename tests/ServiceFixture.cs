@@ -182,7 +182,7 @@ namespace Tests
                 var root = bin;
                 while (!File.Exists(Path.Combine(root.FullName, "GartaTec.sln")))
                     root = root.Parent;
-                return Path.Combine(root.FullName, "005_Siemens", "bin", bin.Parent.Name, bin.Name);
+                return Path.Combine(root.FullName, "GartaTec", "bin", bin.Parent.Name, bin.Name);
             }
         }
 

@@ -40,7 +40,7 @@ namespace SqlServerStandIn
         {
             for (var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null; d = d.Parent)
             {
-                string p = Path.Combine(d.FullName, "005_Siemens", "src", "Database", "HID_SiPassDb2.sql");
+                string p = Path.Combine(d.FullName, "GartaTec", "src", "Database", "HID_SiPassDb2.sql");
                 if (File.Exists(p)) return p;
             }
             throw new FileNotFoundException("HID_SiPassDb2.sql not found; give --schema");
