@@ -11,7 +11,7 @@ namespace Tests
     {
     }
 
-    // Part 005's configuration reader and the HR API client's Utility.
+    // The service's configuration reader and the HR API client's Utility.
     [Collection("ClientConfig")]
     public class ClientUtilityTests
     {
